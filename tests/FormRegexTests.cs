@@ -96,9 +96,11 @@ namespace CuteRegexTool.Tests {
 	    // the path it was run by.
 	    string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 	    string record = Path.Combine(dir, "opened");
-	    Directory.CreateDirectory(Path.Combine(dir, "http:", "www.sample-site.example"));
-	    string browser = Path.Combine(dir, "http:", "www.sample-site.example", "?source=CuteRegexTool");
-	    File.WriteAllText(browser, "#!/bin/sh\necho \"$0\" > '" + record + "'\n");
+	    string site = Path.Combine(dir, "http:", "www.sample-site.example");
+	    Directory.CreateDirectory(site);
+	    string browser = Path.Combine(site, "?source=CuteRegexTool");
+	    // Moved into place whole, so the test never reads a half-written record.
+	    File.WriteAllText(browser, "#!/bin/sh\necho \"$0\" > '" + record + ".part' && mv '" + record + ".part' '" + record + "'\n");
 	    Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
 	    string path = Environment.GetEnvironmentVariable("PATH");
 	    Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
