@@ -128,13 +128,13 @@ namespace CuteRegexTool {
 	/// the about view by default.
 	/// </summary>
 	private void IniatFormSub() {
-	    bool flag = this.btnAbout.Text == "关于本程序(&A)";
-	    this.btnAbout.Text = flag ? "正则表达式快速查询(&H)" : "关于本程序(&A)";
-	    this.txtRegexList.Text = flag ? this._aboutApp : this._aboutRegex;
+	    bool showAbout = this.btnAbout.Text == "关于本程序(&A)";
+	    this.btnAbout.Text = showAbout ? "正则表达式快速查询(&H)" : "关于本程序(&A)";
+	    this.txtRegexList.Text = showAbout ? this._aboutApp : this._aboutRegex;
 	    // Clears the selection the Text assignment leaves, so the text box does not open fully
 	    // highlighted.
 	    this.txtRegexList.Select(0, 0);
-	    this.Text = flag ? "关于本程序" : "正则表达式快速查询";
+	    this.Text = showAbout ? "关于本程序" : "正则表达式快速查询";
 	}
 
 	private void lkUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
