@@ -80,7 +80,7 @@ namespace CuteRegexTool {
 	    this.groupLine.Size = new Size(400, 2);
 	    this.groupLine.TabIndex = 3;
 	    this.groupLine.TabStop = false;
-	    this.lkUrl.Anchor = (AnchorStyles.None | (AnchorStyles.Left | AnchorStyles.Bottom));
+	    this.lkUrl.Anchor = (AnchorStyles.Left | AnchorStyles.Bottom);
 	    this.lkUrl.AutoSize = true;
 	    this.lkUrl.Location = new Point(24, 216);
 	    this.lkUrl.Name = "lkUrl";
